@@ -91,9 +91,9 @@ public class space_maze {
 		}
 	}
 
-	// A solid collider, or one taken out of the level, gets no trigger messages.
+	// A solid collider gets no trigger messages, and a destroyed Ethan none at all.
 	static void touch (GameObject ethan, GameObject other, string message) {
-		if (ethan != null && GameObject.level.Contains (other) && other.GetComponent<Collider> ().isTrigger) {
+		if (ethan != null && other.GetComponent<Collider> ().isTrigger) {
 			ethan.SendMessage (message, other.GetComponent<Collider> ());
 			other.SendMessage (message, ethan.GetComponent<Collider> ());
 		}
